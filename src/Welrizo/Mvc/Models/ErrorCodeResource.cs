@@ -1,0 +1,7 @@
+namespace Welrizo.Mvc.Models
+{
+    public class ErrorCodeResource
+    {
+        public int Code { get; set; }
+    }
+}
