@@ -1,7 +1,5 @@
-using IISCrypto.Common.Templates;
 using IISCrypto.Main.Properties;
 using Microsoft.Win32;
-using Welrizo.Common.Logging;
 using Welrizo.Common.Reflection;
 using Welrizo.Common.Utils;
 using Welrizo.WinForms.Dialogs;

@@ -68,6 +68,7 @@ namespace IISCrypto.Main.Controls
             btnBacupRegistry.TabIndex = 1;
             btnBacupRegistry.Text = "Backup Registry";
             btnBacupRegistry.UseVisualStyleBackColor = true;
+            btnBacupRegistry.Click += btnBacupRegistry_Click;
             // 
             // gbAdvancedSettings
             // 
