@@ -31,7 +31,8 @@ namespace IISCrypto.Tests
         /// </summary>
         private string Start(bool throwInMainForm, out string shown, params string[] args)
         {
-            var logFileName = Path.Combine(Path.GetDirectoryName(MainForm.LogFileName), "IISCrypto" + DateTime.Now.ToString("yyyyMMdd") + ".log");
+            // Serilog puts the day between the name and the extension.
+            var logFileName = Path.ChangeExtension(MainForm.LogFileName, null) + DateTime.Now.ToString("yyyyMMdd") + Path.GetExtension(MainForm.LogFileName);
             var length = File.Exists(logFileName) ? new FileInfo(logFileName).Length : 0;
             var program = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IISCrypto.exe");
 
