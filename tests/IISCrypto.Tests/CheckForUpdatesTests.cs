@@ -55,7 +55,7 @@ namespace IISCrypto.Tests
         /// Runs one check as MainForm does, on a WinForms message loop, and returns the forms it
         /// opened; each is handed to handle, or closed.
         /// </summary>
-        private List<Form> Check(bool forceCheck, Action<Form> handle = null)
+        private List<Form> Check(bool forceCheck, Action<Form> handle = null, string url = null)
         {
             var forms = new List<Form>();
             var completed = false;
@@ -68,7 +68,7 @@ namespace IISCrypto.Tests
                 (handle ?? (f => f.Close()))(form);
             }))
             {
-                checkForUpdates.CheckProduct(Url);
+                checkForUpdates.CheckProduct(url ?? Url);
                 Assert.True(Ui.WaitFor(() => completed && Application.OpenForms.Count == 0));
             }
             return forms;
@@ -133,6 +133,12 @@ namespace IISCrypto.Tests
         {
             var message = Assert.Single(Check(true));
             Assert.EndsWith("(" + WebExceptionStatus.ConnectFailure + ")", Ui.MessageText(message));
+        }
+
+        [Fact]
+        public void AnInvalidUrl_StillCompletesTheCheck()
+        {
+            Assert.Empty(Check(true, url: "update.example/v1/CheckForUpdates"));
         }
     }
 }

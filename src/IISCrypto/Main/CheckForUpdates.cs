@@ -135,13 +135,16 @@ public class CheckForUpdates
             // WebException status is reported instead.
             if (ex.Response is not null)
             {
-              var error = Serializer.XmlStreamToObject<ErrorCodeResource>(ex.Response.GetResponseStream());
-              if (error is not null)
+              using (ex.Response)
               {
-                errMsg = string.Format(
-                  Welrizo.WinForms.Properties.Resources.CheckForUpdatesErrorText,
-                  ex.Message,
-                  error.Code);
+                var error = Serializer.XmlStreamToObject<ErrorCodeResource>(ex.Response.GetResponseStream());
+                if (error is not null)
+                {
+                  errMsg = string.Format(
+                    Welrizo.WinForms.Properties.Resources.CheckForUpdatesErrorText,
+                    ex.Message,
+                    error.Code);
+                }
               }
             }
             else
@@ -215,7 +218,11 @@ public class CheckForUpdates
       Log.Information("Checking for updates");
       this.webClient.DownloadStringAsync(new Uri(url));
     }
-    catch { }
+    catch (Exception ex)
+    {
+      Log.Error(ex, "Check for updates error");
+      this.CheckCompleted?.Invoke(null, new EventArgs());
+    }
   }
 
   #endregion PUBLIC METHODS
