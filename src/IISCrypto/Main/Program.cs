@@ -1,5 +1,4 @@
 using IISCrypto.Main.Properties;
-using Microsoft.Win32;
 using Welrizo.Common.Reflection;
 using Welrizo.Common.Utils;
 using Welrizo.WinForms.Dialogs;
@@ -22,7 +21,6 @@ namespace IISCrypto.Main
         private const string LicenseAcceptedKey = "LicenseAccepted";
 
         [STAThread]
-
         private static void Main(string[] args)
         {
             // Each daily file is capped at 1 GiB (1073741824 bytes), and 31 files are kept. The
